@@ -9,6 +9,14 @@ public partial class Note : MonoBehaviour
     float alphaToSet = 1;
     float offset = 0.7f;
     float errorMargin = 0.23f;
+    float timeClicked, timeActivated, timeSinceSpawn, alphaText;
+    bool clicked, activated, safe;
+    SpriteRenderer sprite;
+    public float timeToFade;
+    public bool firstNote, lastNote;
+    public GameObject nextRing;
+    public AudioSource music;
+    public Text bravo;
 
     
 
