@@ -43,8 +43,8 @@ public struct Vector3
 
 public struct Color
 {
-    public float r, g, b, a;
-    public Color(float r, float g, float b, float a) => (this.r, this.g, this.b, this.a) = (r, g, b, a);
+    public float a;
+    public Color(float r, float g, float b, float a) => this.a = a;
 }
 
 public class SpriteRenderer : Component
