@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public partial class Note : MonoBehaviour
+public class Note : MonoBehaviour
 {
 
     float alphaToSet = 1;
