@@ -65,7 +65,7 @@ public class AudioSource : Component
 
 public enum KeyCode
 {
-    Escape = 27
+    Escape
 }
 
 public static class Input
